@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class QuitGame : MonoBehaviour {
+  public void quitGame() {
+    Application.Quit();
+  }
+}
