@@ -52,10 +52,15 @@ public class Flames : MonoBehaviour {
       }
 
       GameObject.Find("dirlight 1").GetComponent<Light>().enabled = false;
-      GUI.Label (new Rect (150, 150, 50, 50), "You win!!!");
       StartCoroutine (End ());
    }
   
+ }
+
+ void OnGUI() {
+    if (blownOut == true) {
+      GUI.Label (new Rect (150, 150, 50, 50), "You win!!!");
+    }
  }
 
  IEnumerator End() {
