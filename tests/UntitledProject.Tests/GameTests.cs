@@ -67,5 +67,6 @@ public class GameTests {
     Assert.DoesNotContain("dirlight 1", screen);
     Assert.Contains("You win!!!", Play("wait 2"));
     Assert.StartsWith("screen: level 0;", Play("wait 1"));
+    Assert.Equal(2, output.ToString().Split("sound: flames").Length);
   }
 }

@@ -44,7 +44,7 @@ public class Flames : MonoBehaviour {
       }
     }
 
-    if (blownOut == true) {
+    if (blownOut == true && inv.contains(0) == true) {
       inv.remove(0);
       source.Play();
       foreach (Transform n in transform) {
