@@ -22,6 +22,7 @@ public static class Host {
     Application.LoadLevel(level);
     loaded = level;
     started = false;
+    player = null;
     GameObject.scene.Clear();
     MonoBehaviour.coroutines.Clear();
     GUI.labels.Clear();
@@ -50,7 +51,7 @@ public static class Host {
         case "exit": Touch(word[1], "OnTriggerExit"); break;
         case "move":
           var xyz = word[1].Split(' ').Select(float.Parse).ToArray();
-          player.transform.position = new Vector3(xyz[0], xyz[1], xyz[2]);
+          player?.transform.position = new Vector3(xyz[0], xyz[1], xyz[2]);
           break;
         case "wait": Time.time += float.Parse(word[1]); break;
         default: throw new FormatException();
@@ -89,7 +90,7 @@ public static class Host {
   static void Touch(string name, string message) {
     var o = GameObject.Find(name);
     var a = o?.transform.position ?? default;
-    var b = player.transform.position;
+    var b = player?.transform.position ?? default;
     float dx = a.x - b.x, dy = a.y - b.y, dz = a.z - b.z;
     if (o != null && o.components.OfType<Collider>().Any(c => c.enabled) && dx * dx + dy * dy + dz * dz <= 100) {
       o.SendMessage(message, player);

@@ -18,6 +18,8 @@ public class GameTests {
 
   [Fact]
   public void MenuStartsTheGameAndQuitEndsIt() {
+    Assert.StartsWith("screen: level 0;", Play("move 1 0 0", "enter door"));
+    Assert.Contains("nothing to reach: door", output.ToString());
     Assert.StartsWith("screen: level 1;", Play("start"));
     Console.SetIn(new StringReader("quit\nstart\n"));
     Host.Main();
