@@ -19,9 +19,7 @@ public class TeleportPlayer : MonoBehaviour {
   }
 
   void OnTriggerEnter(Collider other) {
-    Light dirLight = light.GetComponent<Light>();
-    Light orLight = originLight.GetComponent<Light>();
-    dirLight.color = orLight.color;
+    light.GetComponent<Light>().color = originLight.GetComponent<Light>().color;
 
 
     if (inv.inventory.Count == 4) {
